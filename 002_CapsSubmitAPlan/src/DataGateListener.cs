@@ -21,7 +21,7 @@ namespace Caps.SubmitAPlan
 			LISTENER_STOPPED
 		}
  
-		private DGateClass mDataGate;
+		private __DGate_Event mDataGate;
 		private __DGate_DataReadEventHandler mReadDelegate;
 		private ListenerStatusCode mListenerStatus;
 
@@ -32,12 +32,27 @@ namespace Caps.SubmitAPlan
 		}
 
 		/// <summary>
+		/// Takes the gateway by its ProgId and hooks the read handler, so that each new
+		/// submission reaches HandleReadEvent.
+		/// </summary>
+		public void StartListener()
+		{
+			mDataGate = (__DGate_Event)Microsoft.VisualBasic.Interaction.CreateObject("DataGate.DGate", "");
+			mReadDelegate = new __DGate_DataReadEventHandler(HandleReadEvent);
+			mDataGate.add_DataRead(mReadDelegate);
+			mListenerStatus = ListenerStatusCode.LISTENER_RUNNING;
+			EventLog ApplicationEventLog = new EventLog();
+			ApplicationEventLog.Source = "UNI-SAP Interface";
+			ApplicationEventLog.WriteEntry("UNI-SAP Datagate listener was started", EventLogEntryType.Information);
+		}
+
+		/// <summary>
 		/// Unhooks the read handler before closing connections so no new submission arrives on a
 		/// closed connection.
 		/// </summary>
 		public void StopListener()
 		{
-			mDataGate.DataRead -= mReadDelegate;
+			mDataGate.remove_DataRead(mReadDelegate);
 			mListenerStatus = ListenerStatusCode.LISTENER_STOPPED;
 			DBConnectionManager.closeConnections();
 			EventLog ApplicationEventLog = new EventLog();
@@ -46,12 +61,12 @@ namespace Caps.SubmitAPlan
 		}
 
 		/// <summary>
-		/// Only dgrRead requests are processed; any other request leaves dgRes as the gateway
+		/// Only DG_REQUEST_DATA_UNIQUE_ID requests are processed; any other request leaves dgRes as the gateway
 		/// passed it.
 		/// </summary>
 		public void HandleReadEvent(ref DGXML dataGateXmlObject, DGateRequest dataGateRequest, ref DGateResult dgRes)
 		{
-			if(dataGateRequest == DGateRequest.dgrRead)
+			if(dataGateRequest == DGateRequest.DG_REQUEST_DATA_UNIQUE_ID)
 			{
 				ProcessNewSAPRecord(ref dataGateXmlObject, dataGateRequest, ref dgRes);
 			}
@@ -74,17 +89,17 @@ namespace Caps.SubmitAPlan
 				//problem if subId not unique no real way to continue as no idea which recrod came from the Datagate.
 				// throw exception.
 				// the bespoke swend file service should run an ensure data quality  problem for this.
-				if(BCSapManager.DGSapSubIdIsUnique(dataGateXmlObject.Values[dataGateXmlObject.ElementID("SUBID")]) == false)
-					throw new UniSapException("There already exists a record with this subId: " + dataGateXmlObject.Values[dataGateXmlObject.ElementID("SUBID")]);
+				if(BCSapManager.DGSapSubIdIsUnique(dataGateXmlObject.get_Values(dataGateXmlObject.ElementID("SUBID"))) == false)
+					throw new UniSapException("There already exists a record with this subId: " + dataGateXmlObject.get_Values(dataGateXmlObject.ElementID("SUBID")));
 
 				// Generate a new reference
 				string appNo = CounterManager.GetNewSubmitAPlanReference();
 
 				// Set the appNo element of the Gate - this prevents the automatic generation of APPNO from the monitorElements!!
-				dataGateXmlObject.Values[dataGateXmlObject.ElementID("APPNO")] = appNo;
+				dataGateXmlObject.set_Values(dataGateXmlObject.ElementID("APPNO"), appNo);
 
 				// If appno is not unique dont process and throw exception 
-				if(BCSapManager.DGAppNoIsUnique(dataGateXmlObject.Values[dataGateXmlObject.ElementID("APPNO")]) == false)
+				if(BCSapManager.DGAppNoIsUnique(dataGateXmlObject.get_Values(dataGateXmlObject.ElementID("APPNO"))) == false)
 					throw new UniSapException("There already exists a record with this appNo: " + appNo);
 		
 				// initiate the transaction, saving all database changes as we go
@@ -102,7 +117,7 @@ namespace Caps.SubmitAPlan
 				DBConnectionManager.CommitTransaction();
 
 				// Tell DataGate that you have saved the data and that it needs to remove it
-				dgRes = DGateResult.dgresSuccess;
+				dgRes = DGateResult.DG_RESULT_SUCCESFUL;
 
 				// Send Email to submitters		
 				EmailUtility.SendNotificationOfNewApplication(dataGateXmlObject);
@@ -112,7 +127,7 @@ namespace Caps.SubmitAPlan
 				// Duplicates and counter failures land here: the gateway is told to retry and the
 				// exception is not rethrown.
 				ExceptionManager.Publish(ex);
-				dgRes = DGateResult.dgresRetry;
+				dgRes = DGateResult.DG_RESULT_RESEND_REQUEST;
 				DBConnectionManager.RollbackTransaction();
 			}
 			catch(Exception ex)
@@ -120,7 +135,7 @@ namespace Caps.SubmitAPlan
 				// Any other error is also marked for retry, then rethrown to the gateway.
 				UniSapException newex = new UniSapException("There was an error processing the SAP Application", ex);
 				ExceptionManager.Publish(newex);
-				dgRes = DGateResult.dgresRetry;
+				dgRes = DGateResult.DG_RESULT_RESEND_REQUEST;
 				DBConnectionManager.RollbackTransaction();
 				throw newex;
 			} 

@@ -42,7 +42,7 @@ namespace Caps.SubmitAPlan
 			}
 			catch(Exception ex)
 			{
-				UniSapException applicationException = new UniSapException("Failed to send notification email for AppNo: " + dataGateXMLObject.Values[dataGateXMLObject.ElementID("APPNO")] , ex);
+				UniSapException applicationException = new UniSapException("Failed to send notification email for AppNo: " + dataGateXMLObject.get_Values(dataGateXMLObject.ElementID("APPNO")) , ex);
 				ExceptionManager.Publish(applicationException);	
 			}
 		}
@@ -54,7 +54,7 @@ namespace Caps.SubmitAPlan
 			MailMessage notificationMessage = new MailMessage();
 			notificationMessage.To = Caps.SubmitAPlan.ConfigurationRegistry.notifyEmailAddresses;
 			notificationMessage.From = Caps.SubmitAPlan.ConfigurationRegistry.administratorEmailAddress;
-			notificationMessage.Subject = "A new BC application has been submitted: " + dataGateXMLObject.Values[dataGateXMLObject.ElementID("APPNO")];
+			notificationMessage.Subject = "A new BC application has been submitted: " + dataGateXMLObject.get_Values(dataGateXMLObject.ElementID("APPNO"));
 			notificationMessage.Body = BuildNotifyEmailBody(dataGateXMLObject);
 
 			return notificationMessage;
@@ -69,23 +69,23 @@ namespace Caps.SubmitAPlan
 		{
 
 			string notifyEmailMessage = "";
-			notifyEmailMessage = notifyEmailMessage + "Uniform reference: " + dataGateXMLObject.Values[dataGateXMLObject.ElementID("APPNO")] +"\r\n";
-			notifyEmailMessage =  notifyEmailMessage + "Submit a plan reference: " + dataGateXMLObject.Values[dataGateXMLObject.ElementID("SUBID")] +"\r\n";
+			notifyEmailMessage = notifyEmailMessage + "Uniform reference: " + dataGateXMLObject.get_Values(dataGateXMLObject.ElementID("APPNO")) +"\r\n";
+			notifyEmailMessage =  notifyEmailMessage + "Submit a plan reference: " + dataGateXMLObject.get_Values(dataGateXMLObject.ElementID("SUBID")) +"\r\n";
 
 			notifyEmailMessage = notifyEmailMessage + "\r\nApplicant: " ;
-			notifyEmailMessage = notifyEmailMessage + dataGateXMLObject.Values[dataGateXMLObject.ElementID("APP_TITLE")] + " ";
-			notifyEmailMessage = notifyEmailMessage + dataGateXMLObject.Values[dataGateXMLObject.ElementID("APP_FORENAME")] + " ";
-			notifyEmailMessage = notifyEmailMessage + dataGateXMLObject.Values[dataGateXMLObject.ElementID("APP_SURNAME")] + "\r\n";
+			notifyEmailMessage = notifyEmailMessage + dataGateXMLObject.get_Values(dataGateXMLObject.ElementID("APP_TITLE")) + " ";
+			notifyEmailMessage = notifyEmailMessage + dataGateXMLObject.get_Values(dataGateXMLObject.ElementID("APP_FORENAME")) + " ";
+			notifyEmailMessage = notifyEmailMessage + dataGateXMLObject.get_Values(dataGateXMLObject.ElementID("APP_SURNAME")) + "\r\n";
 			
 			notifyEmailMessage = notifyEmailMessage + "\r\nApplicant Address: \r\n";
-			notifyEmailMessage = notifyEmailMessage + dataGateXMLObject.Values[dataGateXMLObject.ElementID("APP_ADD1")] + "\r\n";
-			notifyEmailMessage = notifyEmailMessage + dataGateXMLObject.Values[dataGateXMLObject.ElementID("APP_ADD2")] + "\r\n";
-			notifyEmailMessage = notifyEmailMessage + dataGateXMLObject.Values[dataGateXMLObject.ElementID("APP_ADD3")] + "\r\n";
-			notifyEmailMessage = notifyEmailMessage + dataGateXMLObject.Values[dataGateXMLObject.ElementID("APP_ADD4")] + "\r\n";
-			notifyEmailMessage = notifyEmailMessage + dataGateXMLObject.Values[dataGateXMLObject.ElementID("APP_POSTCODE")] + "\r\n";
+			notifyEmailMessage = notifyEmailMessage + dataGateXMLObject.get_Values(dataGateXMLObject.ElementID("APP_ADD1")) + "\r\n";
+			notifyEmailMessage = notifyEmailMessage + dataGateXMLObject.get_Values(dataGateXMLObject.ElementID("APP_ADD2")) + "\r\n";
+			notifyEmailMessage = notifyEmailMessage + dataGateXMLObject.get_Values(dataGateXMLObject.ElementID("APP_ADD3")) + "\r\n";
+			notifyEmailMessage = notifyEmailMessage + dataGateXMLObject.get_Values(dataGateXMLObject.ElementID("APP_ADD4")) + "\r\n";
+			notifyEmailMessage = notifyEmailMessage + dataGateXMLObject.get_Values(dataGateXMLObject.ElementID("APP_POSTCODE")) + "\r\n";
 			
 			notifyEmailMessage = notifyEmailMessage + "\r\nDescription of work: \r\n";
-			notifyEmailMessage = notifyEmailMessage + dataGateXMLObject.Values[dataGateXMLObject.ElementID("WORK_DESC")] + "\r\n";
+			notifyEmailMessage = notifyEmailMessage + dataGateXMLObject.get_Values(dataGateXMLObject.ElementID("WORK_DESC")) + "\r\n";
 
 			return notifyEmailMessage;
 

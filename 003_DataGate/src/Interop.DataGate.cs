@@ -522,6 +522,20 @@ namespace DataGate {
 		[System.Runtime.InteropServices.DispId (1745027083)]
 		[System.Runtime.CompilerServices.SpecialName]
 		public virtual extern  string get_Elements ([System.Runtime.InteropServices.In] int v_lngElementID);
+
+		[return: System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)]
+		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[System.Runtime.InteropServices.DispId (1745027084)]
+		[System.Runtime.CompilerServices.SpecialName]
+		public virtual extern  string get_Values ([System.Runtime.InteropServices.In] int v_lngElementID);
+
+		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[System.Runtime.InteropServices.DispId (1745027084)]
+		[System.Runtime.CompilerServices.SpecialName]
+		public virtual extern  void set_Values ([System.Runtime.InteropServices.In] int v_lngElementID, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string v_strValue);
+
+		[System.Runtime.InteropServices.DispId (1745027085)]
+		public virtual extern  string DocumentElement { [System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall), System.Runtime.InteropServices.DispId (1745027085)] [return: System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] get; }
 	}
 
 	// Class : DataGate.DGXMLClass
@@ -609,6 +623,12 @@ namespace DataGate {
 		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[System.Runtime.InteropServices.DispId (1610809396)]
 		public virtual extern  DataGate.DGXML CreateDGXMLFromSchema ([System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string v_strXMLSchemaName);
+
+		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		public virtual extern  void add_DataRead (DataGate.__DGate_DataReadEventHandler handler);
+
+		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		public virtual extern  void remove_DataRead (DataGate.__DGate_DataReadEventHandler handler);
 	}
 
 	// Class : DataGate.DGateClass
@@ -716,5 +736,159 @@ namespace DataGate {
 		[System.Runtime.InteropServices.DispId (1610809396)]
 		DataGate.DGXML CreateDGXMLFromSchema ([System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string v_strXMLSchemaName);
 	}
+	#endregion
+
+	#region Interfaces and delegates
+
+	/// <summary>
+	/// The DGate class interface: the calls that DGateClass carries.
+	/// </summary>
+	[System.Runtime.InteropServices.ComImport,
+		System.Runtime.InteropServices.Guid("998C8E53-E342-41EA-8F10-6953AFDA5133"),
+		System.Runtime.InteropServices.TypeLibType ((short) 4304)]
+	public interface _DGate {
+		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[System.Runtime.InteropServices.DispId (1610809362)]
+		DGateResult DataRead ([System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.Interface)] ref DataGate.DGXML r_objDGXML, [System.Runtime.InteropServices.In] DataGate.DGateRequest v_lngRequest);
+
+		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[System.Runtime.InteropServices.DispId (1610809365)]
+		DGateResult DataWrite ([System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.Interface)] DataGate.DGXML v_objDGXML, [System.Runtime.InteropServices.In] DataGate.DGateRequest v_lngRequest);
+
+		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[System.Runtime.InteropServices.DispId (1610809366)]
+		DGateResult DataDisplay ([System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.Interface)] DataGate.DGXML v_objDGXML, [System.Runtime.InteropServices.In] DataGate.DGateRequest v_lngRequest);
+
+		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[System.Runtime.InteropServices.DispId (1610809368)]
+		DGateResult LogOff ([System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out] ref bool r_blnCancel);
+
+		[return: System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.Interface)]
+		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[System.Runtime.InteropServices.DispId (1610809373)]
+		DataGate.DGXML CreateDGXML ();
+
+		[return: System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.Interface)]
+		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[System.Runtime.InteropServices.DispId (1610809396)]
+		DataGate.DGXML CreateDGXMLFromSchema ([System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string v_strXMLSchemaName);
+	}
+
+	[System.Runtime.InteropServices.ComImport,
+		System.Runtime.InteropServices.Guid("998C8E53-E342-41EA-8F10-6953AFDA5133"),
+		System.Runtime.InteropServices.CoClass (typeof(DGateClass))]
+	public interface DGate : _DGate, __DGate_Event {
+	}
+
+	/// <summary>
+	/// The event source of DGate: the gateway calls these on every advised sink.
+	/// </summary>
+	[System.Runtime.InteropServices.ComImport,
+		System.Runtime.InteropServices.Guid("4D762B38-6D39-46F8-8C95-C8EAB4D79EE0"),
+		System.Runtime.InteropServices.InterfaceType (System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch),
+		System.Runtime.InteropServices.TypeLibType ((short) 4240)]
+	public interface __DGate {
+		[System.Runtime.InteropServices.DispId (1)]
+		void LogOff ([System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out] ref bool a);
+
+		[System.Runtime.InteropServices.DispId (2)]
+		void DataDisplay ([System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.Interface)] DataGate.DGXML a, [System.Runtime.InteropServices.In] DataGate.DGateRequest b, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out] ref DataGate.DGateResult c);
+
+		[System.Runtime.InteropServices.DispId (3)]
+		void DataWrite ([System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.Interface)] DataGate.DGXML a, [System.Runtime.InteropServices.In] DataGate.DGateRequest b, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out] ref DataGate.DGateResult c);
+
+		[System.Runtime.InteropServices.DispId (4)]
+		void DataRead ([System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.Interface)] ref DataGate.DGXML a, [System.Runtime.InteropServices.In] DataGate.DGateRequest b, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out] ref DataGate.DGateResult c);
+
+		[System.Runtime.InteropServices.DispId (5)]
+		void Error ([System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string a, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string b, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string c, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string d, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string e);
+	}
+
+	/// <summary>
+	/// C# cannot let a method implement an interface event, so the subscription is a pair of
+	/// methods, as __DGate_EventProvider carries them. DataRead is the only event subscribed to.
+	/// </summary>
+	[System.Runtime.InteropServices.ComEventInterface (typeof(__DGate), typeof(__DGate_EventProvider)),
+		System.Runtime.InteropServices.ComVisible (false)]
+	public interface __DGate_Event {
+		void add_DataRead(__DGate_DataReadEventHandler handler);
+		void remove_DataRead(__DGate_DataReadEventHandler handler);
+	}
+
+	[System.Runtime.InteropServices.ComVisible (false)]
+	public delegate void __DGate_LogOffEventHandler(ref bool a);
+	[System.Runtime.InteropServices.ComVisible (false)]
+	public delegate void __DGate_DataDisplayEventHandler(DGXML a, DGateRequest b, ref DGateResult c);
+	[System.Runtime.InteropServices.ComVisible (false)]
+	public delegate void __DGate_DataWriteEventHandler(DGXML a, DGateRequest b, ref DGateResult c);
+	[System.Runtime.InteropServices.ComVisible (false)]
+	public delegate void __DGate_DataReadEventHandler(ref DGXML a, DGateRequest b, ref DGateResult c);
+	[System.Runtime.InteropServices.ComVisible (false)]
+	public delegate void __DGate_ErrorEventHandler(string a, string b, string c, string d, string e);
+
+	/// <summary>
+	/// The DGXML class interface: the calls that DGXMLClass carries. Values is a COM indexed
+	/// property, which C# reaches as get_Values and set_Values.
+	/// </summary>
+	[System.Runtime.InteropServices.ComImport,
+		System.Runtime.InteropServices.Guid("3938C53B-0269-45D7-8FEB-1F83121C1CD2"),
+		System.Runtime.InteropServices.TypeLibType ((short) 4304)]
+	public interface _DGXML {
+		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[System.Runtime.InteropServices.DispId (1610809364)]
+		int ElementID ([System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string v_strElementName);
+
+		[return: System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)]
+		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[System.Runtime.InteropServices.DispId (1610809365)]
+		string ElementValue ([System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string v_strElementName);
+
+		[return: System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)]
+		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[System.Runtime.InteropServices.DispId (1745027083)]
+		[System.Runtime.CompilerServices.SpecialName]
+		string get_Elements ([System.Runtime.InteropServices.In] int v_lngElementID);
+
+		[return: System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)]
+		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[System.Runtime.InteropServices.DispId (1745027084)]
+		[System.Runtime.CompilerServices.SpecialName]
+		string get_Values ([System.Runtime.InteropServices.In] int v_lngElementID);
+
+		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[System.Runtime.InteropServices.DispId (1745027084)]
+		[System.Runtime.CompilerServices.SpecialName]
+		void set_Values ([System.Runtime.InteropServices.In] int v_lngElementID, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string v_strValue);
+
+		/// <summary>
+		/// The name of the document's root element, which names its document type.
+		/// </summary>
+		[System.Runtime.InteropServices.DispId (1745027085)]
+		string DocumentElement { [System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall), System.Runtime.InteropServices.DispId (1745027085)] [return: System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] get; }
+	}
+
+	[System.Runtime.InteropServices.ComImport,
+		System.Runtime.InteropServices.Guid("3938C53B-0269-45D7-8FEB-1F83121C1CD2"),
+		System.Runtime.InteropServices.CoClass (typeof(DGXMLClass))]
+	public interface DGXML : _DGXML {
+	}
+
+	[System.Runtime.InteropServices.ComImport,
+		System.Runtime.InteropServices.Guid("7C8899B7-3E0E-42BB-B844-96A391C5F209"),
+		System.Runtime.InteropServices.InterfaceType (System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch),
+		System.Runtime.InteropServices.TypeLibType ((short) 4240)]
+	public interface __DGXML {
+		[System.Runtime.InteropServices.DispId (1)]
+		void Error ([System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string a, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string b, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string c, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string d, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string e);
+	}
+
+	[System.Runtime.InteropServices.ComEventInterface (typeof(__DGXML), typeof(__DGXML_EventProvider)),
+		System.Runtime.InteropServices.ComVisible (false)]
+	public interface __DGXML_Event {
+	}
+
+	[System.Runtime.InteropServices.ComVisible (false)]
+	public delegate void __DGXML_ErrorEventHandler(string a, string b, string c, string d, string e);
+
 	#endregion
 }
