@@ -27,13 +27,13 @@ fi
 grep -q '^\[UNISAP\]' /etc/odbc.ini 2>/dev/null ||
 	printf '[UNISAP]\nDriver=PostgreSQL Unicode\nServername=127.0.0.1\nPort=5432\nDatabase=unisap\n' >> /etc/odbc.ini
 
-# Build, then the SMTP server on this machine, delivering to the Maildir beside the program.
+# Build, then the SMTP server on this machine, delivering to the Maildir beside the program
+# of this checkout.
 dotnet build Caps.SubmitAPlan.slnx
-mkdir -p "$run/Maildir"
-if ! (exec 3<>/dev/tcp/127.0.0.1/25) 2>/dev/null; then
-	setsid /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox "$run/Maildir" >/dev/null 2>&1 < /dev/null &
-	until (exec 3<>/dev/tcp/127.0.0.1/25) 2>/dev/null; do sleep 1; done
-fi
+mkdir -p "$run/Maildir/tmp" "$run/Maildir/new" "$run/Maildir/cur"
+pkill -f "aiosmtpd.handlers.Mailbox" && sleep 1 || true
+setsid /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox "$run/Maildir" >/dev/null 2>&1 < /dev/null &
+until (exec 3<>/dev/tcp/127.0.0.1/25) 2>/dev/null; do sleep 1; done
 
-export MONO_IOMAP=all
+export MONO_IOMAP=all MONO_EVENTLOG_TYPE="local:$top/tests/bin/eventlog"
 xvfb-run -a dotnet test --no-build Caps.SubmitAPlan.slnx
