@@ -13,7 +13,7 @@ fi
 
 # PostgreSQL: database unisap owned by role unisap, and the schema when it is not there yet.
 cluster=$(ls /etc/postgresql | sort -V | tail -n 1)
-pg_ctlcluster "$cluster" main start 2>/dev/null || true
+pg_ctlcluster "$cluster" main status >/dev/null || pg_ctlcluster "$cluster" main start
 until su postgres -c "pg_isready -q"; do sleep 1; done
 su postgres -c "psql -tAc \"SELECT 1 FROM pg_roles WHERE rolname='unisap'\"" | grep -q 1 ||
 	su postgres -c "psql -c \"CREATE ROLE unisap LOGIN PASSWORD 'unisap'\""

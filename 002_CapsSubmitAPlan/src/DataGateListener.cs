@@ -61,8 +61,8 @@ namespace Caps.SubmitAPlan
 		}
 
 		/// <summary>
-		/// Only DG_REQUEST_DATA_UNIQUE_ID requests are processed; any other request leaves dgRes as the gateway
-		/// passed it.
+		/// Only DG_REQUEST_DATA_UNIQUE_ID requests are processed; any other request leaves dgRes as
+		/// the gateway passed it.
 		/// </summary>
 		public void HandleReadEvent(ref DGXML dataGateXmlObject, DGateRequest dataGateRequest, ref DGateResult dgRes)
 		{
