@@ -44,7 +44,6 @@ namespace Microsoft.ApplicationBlocks.ConfigurationManagement
 			if (section == null)
 			{
 				section = document.CreateElement("section");
-				section.SetAttribute("name", sectionName);
 				document.DocumentElement.AppendChild(section);
 			}
 			section.RemoveAll();
@@ -68,9 +67,10 @@ namespace Microsoft.ApplicationBlocks.ConfigurationManagement
 		private static XmlDocument LoadDocument()
 		{
 			XmlDocument document = new XmlDocument();
-			if (System.IO.File.Exists(FilePath()))
+			string path = FilePath();
+			if (System.IO.File.Exists(path))
 			{
-				document.Load(FilePath());
+				document.Load(path);
 			}
 			else
 			{
