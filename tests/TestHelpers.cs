@@ -84,12 +84,15 @@ public sealed class TestHelpers
 		return result;
 	}
 
+	private static readonly DateTime Started = System.Diagnostics.Process.GetCurrentProcess().StartTime;
+
 	/// <summary>
-	/// The mails in the Maildir that contain the text.
+	/// The mails delivered to the Maildir since the tests started that contain the text.
 	/// </summary>
 	public static string[] Mails(string text)
 	{
-		return Array.FindAll(Array.ConvertAll(Directory.GetFiles(Maildir), File.ReadAllText), mail => mail.Contains(text));
+		string[] files = Array.FindAll(Directory.GetFiles(Maildir), file => File.GetLastWriteTime(file) >= Started);
+		return Array.FindAll(Array.ConvertAll(files, File.ReadAllText), mail => mail.Contains(text));
 	}
 
 	public static bool WaitFor(Func<bool> condition)
