@@ -59,7 +59,8 @@ namespace Caps.SubmitAPlan
 		public static string escapeAllRefValSyntaxDirectives(string refValSyntax, string parentReference, string cntrName, bool advanceCounter)
 		{
 			string counterValue = getCounterValue(cntrName, advanceCounter).ToString();
-			string referenceValue = refValSyntax.Replace("{YYYY}", DateTime.Now.ToString("yyyy")).Replace("{YY}", DateTime.Now.ToString("yy")).Replace("{PARENT}", parentReference);
+			DateTime now = DateTime.Now;
+			string referenceValue = refValSyntax.Replace("{YYYY}", now.ToString("yyyy")).Replace("{YY}", now.ToString("yy")).Replace("{PARENT}", parentReference);
 
 			Match directive = Regex.Match(referenceValue, @"\{CNTR:(\d+)\}");
 			while (directive.Success)

@@ -50,22 +50,22 @@ namespace DataGate
 			Array.Sort(files);
 			foreach (string file in files)
 			{
-				foreach (__DGate_DataReadEventHandler handler in mReadHandlers.ToArray())
+				try
 				{
-					try
+					DGXML document = new DGXMLDocument(file);
+					DGateResult result = DGateResult.DG_RESULT_FAILED;
+					foreach (__DGate_DataReadEventHandler handler in mReadHandlers.ToArray())
 					{
-						DGXML document = new DGXMLDocument(file);
-						DGateResult result = DGateResult.DG_RESULT_FAILED;
 						handler(ref document, DGateRequest.DG_REQUEST_DATA_UNIQUE_ID, ref result);
-						if (result == DGateResult.DG_RESULT_SUCCESFUL)
-						{
-							File.Delete(file);
-						}
 					}
-					catch (Exception ex)
+					if (result == DGateResult.DG_RESULT_SUCCESFUL)
 					{
-						Console.Error.WriteLine("DataGate: " + file + " left in the inbox: " + ex.Message);
+						File.Delete(file);
 					}
+				}
+				catch (Exception ex)
+				{
+					Console.Error.WriteLine("DataGate: " + file + " left in the inbox: " + ex.Message);
 				}
 			}
 			if (mReadHandlers.Count > 0)
