@@ -103,7 +103,8 @@ namespace Caps.SubmitAPlan
 		}
 
 		/// <summary>
-		/// The startlistener method: nothing starts unless the shared connection opens.
+		/// The startlistener method: nothing starts unless the shared connection opens; one that
+		/// does not open is cleared, so the next Start builds it from the saved settings.
 		/// </summary>
 		private void StartClick(object sender, EventArgs e)
 		{
@@ -113,6 +114,7 @@ namespace Caps.SubmitAPlan
 			}
 			else
 			{
+				DBConnectionManager.closeConnections();
 				MessageBox.Show(this, DBConnectionManager.GetLastConnectionError());
 			}
 			ShowStatus();
