@@ -32,14 +32,18 @@ grep -q '^\[UNISAP\]' /etc/odbc.ini 2>/dev/null ||
 dotnet build Caps.SubmitAPlan.slnx
 mkdir -p "$run/Maildir/tmp" "$run/Maildir/new" "$run/Maildir/cur"
 # Its process id stays in one file outside the checkout, so that a run from any checkout stops
-# the server that an earlier run started, and nothing else.
+# the server that an earlier run started, and nothing else: after a restart the process id may
+# name another program, so it is stopped only while it is an aiosmtpd.
 pidfile=/run/unisap-smtp.pid
-if [ -f "$pidfile" ] && kill "$(cat "$pidfile")" 2>/dev/null; then
-	while kill -0 "$(cat "$pidfile")" 2>/dev/null; do sleep 1; done
+pid=$(cat "$pidfile" 2>/dev/null || true)
+if grep -qs aiosmtpd "/proc/$pid/cmdline"; then
+	kill "$pid"
+	while grep -qs aiosmtpd "/proc/$pid/cmdline"; do sleep 1; done
 fi
 setsid /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox "$run/Maildir" >/dev/null 2>&1 < /dev/null &
 echo $! > "$pidfile"
 until (exec 3<>/dev/tcp/127.0.0.1/25) 2>/dev/null; do sleep 1; done
 
 export MONO_IOMAP=all MONO_EVENTLOG_TYPE="local:$top/tests/bin/eventlog"
-xvfb-run -a dotnet test --no-build Caps.SubmitAPlan.slnx
+# -noreset: Mono opens the display twice, and a server that resets in between refuses it.
+xvfb-run -a -s -noreset dotnet test --no-build Caps.SubmitAPlan.slnx

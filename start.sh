@@ -8,4 +8,4 @@ export MONO_IOMAP=all MONO_EVENTLOG_TYPE="local:$(pwd)/eventlog"
 if [ -n "${DISPLAY:-}" ]; then
 	exec mono Caps.SubmitAPlan.exe
 fi
-exec xvfb-run -a mono Caps.SubmitAPlan.exe
+exec xvfb-run -a -s -noreset mono Caps.SubmitAPlan.exe
