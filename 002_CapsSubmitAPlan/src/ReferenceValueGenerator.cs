@@ -62,11 +62,9 @@ namespace Caps.SubmitAPlan
 			DateTime now = DateTime.Now;
 			string referenceValue = refValSyntax.Replace("{YYYY}", now.ToString("yyyy")).Replace("{YY}", now.ToString("yy")).Replace("{PARENT}", parentReference);
 
-			Match directive = Regex.Match(referenceValue, @"\{CNTR:(\d+)\}");
-			while (directive.Success)
+			foreach (Match directive in Regex.Matches(referenceValue, @"\{CNTR:(\d+)\}"))
 			{
 				referenceValue = referenceValue.Replace(directive.Value, counterValue.PadLeft(int.Parse(directive.Groups[1].Value), '0'));
-				directive = Regex.Match(referenceValue, @"\{CNTR:(\d+)\}");
 			}
 			return referenceValue;
 		}
