@@ -378,10 +378,25 @@ namespace DataGate {
 		}
 
 		/// <summary>
-		/// Dispose only suppresses finalization. It does not unadvise helpers or release the
-		/// connection point, so those end only through the remove_ methods.
+		/// Dispose unadvises every helper still subscribed and releases the connection point, as
+		/// the remove_ of the last helper does, then suppresses finalization.
 		/// </summary>
 		public void Dispose() {
+			System.Threading.Monitor.Enter(this);
+
+			try {
+				if (m_ConnectionPoint != null) {
+					foreach (__DGate_SinkHelper helper in m_aEventSinkHelpers)
+						m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
+			finally {
+				System.Threading.Monitor.Exit(this);
+			}
 			System.GC.SuppressFinalize(this);
 		}
 	}
@@ -487,6 +502,21 @@ namespace DataGate {
 		}
 
 		public void Dispose() {
+			System.Threading.Monitor.Enter(this);
+
+			try {
+				if (m_ConnectionPoint != null) {
+					foreach (__DGXML_SinkHelper helper in m_aEventSinkHelpers)
+						m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
+			finally {
+				System.Threading.Monitor.Exit(this);
+			}
 			System.GC.SuppressFinalize(this);
 		}
 	}
