@@ -45,5 +45,6 @@ echo $! > "$pidfile"
 until (exec 3<>/dev/tcp/127.0.0.1/25) 2>/dev/null; do sleep 1; done
 
 export MONO_IOMAP=all MONO_EVENTLOG_TYPE="local:$top/tests/bin/eventlog"
-# -noreset: Mono opens the display twice, and a server that resets in between refuses it.
-xvfb-run -a -s -noreset dotnet test --no-build Caps.SubmitAPlan.slnx
+# -noreset: Mono opens the display twice, and a server that resets in between refuses it. A test
+# that hangs is stopped after five minutes and named.
+xvfb-run -a -s -noreset dotnet test --no-build --blame-hang-timeout 5m --blame-hang-dump-type none Caps.SubmitAPlan.slnx
