@@ -4,7 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 top=$(pwd)
-run="$top/002_CapsSubmitAPlan/bin/Debug/net48"
+run="$top/Caps.SubmitAPlan/bin/Debug/net48"
 packages="mono-devel libmono-system-web4.0-cil libmono-system-windows-forms4.0-cil postgresql unixodbc odbc-postgresql python3-aiosmtpd xvfb xauth"
 if ! dpkg -s $packages >/dev/null 2>&1; then
 	apt-get update
@@ -20,7 +20,7 @@ su postgres -c "psql -tAc \"SELECT 1 FROM pg_roles WHERE rolname='unisap'\"" | g
 su postgres -c "psql -tAc \"SELECT 1 FROM pg_database WHERE datname='unisap'\"" | grep -q 1 ||
 	su postgres -c "createdb -O unisap unisap"
 if [ -z "$(PGPASSWORD=unisap psql -h 127.0.0.1 -U unisap -tAc "SELECT to_regclass('bcsbplan')" unisap)" ]; then
-	PGPASSWORD=unisap psql -q -h 127.0.0.1 -U unisap -v ON_ERROR_STOP=1 -f 002_CapsSubmitAPlan/sql/schema.sql unisap
+	PGPASSWORD=unisap psql -q -h 127.0.0.1 -U unisap -v ON_ERROR_STOP=1 -f Caps.SubmitAPlan/sql/schema.sql unisap
 fi
 
 # The ODBC data source UNISAP, system-wide.

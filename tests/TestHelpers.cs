@@ -18,7 +18,7 @@ public sealed class TestHelpers
 	{
 	}
 
-	public static readonly string Maildir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_CapsSubmitAPlan/bin/Debug/net48/Maildir/new");
+	public static readonly string Maildir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../Caps.SubmitAPlan/bin/Debug/net48/Maildir/new");
 
 	public static void Configure()
 	{
