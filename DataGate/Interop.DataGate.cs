@@ -2,10 +2,10 @@ using System;
 
 namespace DataGate {
 	/// <summary>
-	/// ClassInterfaceType 0 is None, so COM sees this helper only through the event interface it
+	/// With ClassInterfaceType.None, COM sees this helper only through the event interface it
 	/// implements.
 	/// </summary>
-	[System.Runtime.InteropServices.ClassInterfaceAttribute((System.Runtime.InteropServices.ClassInterfaceType) 0)]
+	[System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	public sealed class __DGate_SinkHelper : __DGate {
 		public __DGate_LogOffEventHandler m_LogOffDelegate;
 		public __DGate_DataDisplayEventHandler m_DataDisplayDelegate;
@@ -80,19 +80,19 @@ namespace DataGate {
 		private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint;
 
 		private void Init () {
-			System.Runtime.InteropServices.UCOMIConnectionPoint tmp = null;
-			System.Guid tmp2;
-			byte[] tmp3 = new byte[16];
-			tmp3[0] = 56; tmp3[1] = 43; tmp3[2] = 118; tmp3[3] = 77;
-			tmp3[4] = 57; tmp3[5] = 109; tmp3[6] = 248; tmp3[7] = 70;
-			tmp3[8] = 140; tmp3[9] = 149; tmp3[10] = 200; tmp3[11] = 234;
-			tmp3[12] = 180; tmp3[13] = 215; tmp3[14] = 158; tmp3[15] = 224;
+			System.Runtime.InteropServices.UCOMIConnectionPoint connectionPoint = null;
+			System.Guid interfaceId;
+			byte[] interfaceIdBytes = new byte[16];
+			interfaceIdBytes[0] = 56; interfaceIdBytes[1] = 43; interfaceIdBytes[2] = 118; interfaceIdBytes[3] = 77;
+			interfaceIdBytes[4] = 57; interfaceIdBytes[5] = 109; interfaceIdBytes[6] = 248; interfaceIdBytes[7] = 70;
+			interfaceIdBytes[8] = 140; interfaceIdBytes[9] = 149; interfaceIdBytes[10] = 200; interfaceIdBytes[11] = 234;
+			interfaceIdBytes[12] = 180; interfaceIdBytes[13] = 215; interfaceIdBytes[14] = 158; interfaceIdBytes[15] = 224;
 			// The sixteen bytes form the interface ID of the event source whose connection point
 			// is requested. Changing any byte selects a different interface.
-			tmp2 = new System.Guid(tmp3);
+			interfaceId = new System.Guid(interfaceIdBytes);
 
-			m_ConnectionPointContainer.FindConnectionPoint(ref tmp2, out tmp);
-			m_ConnectionPoint = (System.Runtime.InteropServices.UCOMIConnectionPoint)tmp;
+			m_ConnectionPointContainer.FindConnectionPoint(ref interfaceId, out connectionPoint);
+			m_ConnectionPoint = connectionPoint;
 			// The list is created only after the connection point is found, so a non-null
 			// m_ConnectionPoint always comes with a usable list.
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -402,7 +402,7 @@ namespace DataGate {
 	}
 	#endregion
 
-	[System.Runtime.InteropServices.ClassInterfaceAttribute((System.Runtime.InteropServices.ClassInterfaceType) 0)]
+	[System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	public sealed class __DGXML_SinkHelper : __DGXML {
 		public __DGXML_ErrorEventHandler m_ErrorDelegate;
 		public int m_dwCookie;
@@ -430,19 +430,19 @@ namespace DataGate {
 		private System.Runtime.InteropServices.UCOMIConnectionPoint m_ConnectionPoint;
 
 		private void Init () {
-			System.Runtime.InteropServices.UCOMIConnectionPoint tmp = null;
-			System.Guid tmp2;
-			byte[] tmp3 = new byte[16];
-			tmp3[0] = 183; tmp3[1] = 153; tmp3[2] = 136; tmp3[3] = 124;
-			tmp3[4] = 14; tmp3[5] = 62; tmp3[6] = 187; tmp3[7] = 66;
-			tmp3[8] = 184; tmp3[9] = 68; tmp3[10] = 150; tmp3[11] = 163;
-			tmp3[12] = 145; tmp3[13] = 197; tmp3[14] = 242; tmp3[15] = 9;
-			tmp2 = new System.Guid(tmp3);
+			System.Runtime.InteropServices.UCOMIConnectionPoint connectionPoint = null;
+			System.Guid interfaceId;
+			byte[] interfaceIdBytes = new byte[16];
+			interfaceIdBytes[0] = 183; interfaceIdBytes[1] = 153; interfaceIdBytes[2] = 136; interfaceIdBytes[3] = 124;
+			interfaceIdBytes[4] = 14; interfaceIdBytes[5] = 62; interfaceIdBytes[6] = 187; interfaceIdBytes[7] = 66;
+			interfaceIdBytes[8] = 184; interfaceIdBytes[9] = 68; interfaceIdBytes[10] = 150; interfaceIdBytes[11] = 163;
+			interfaceIdBytes[12] = 145; interfaceIdBytes[13] = 197; interfaceIdBytes[14] = 242; interfaceIdBytes[15] = 9;
+			interfaceId = new System.Guid(interfaceIdBytes);
 
 			// This lookup uses a separate interface ID from the DGate provider, so the two
 			// providers never share a connection point.
-			m_ConnectionPointContainer.FindConnectionPoint(ref tmp2, out tmp);
-			m_ConnectionPoint = (System.Runtime.InteropServices.UCOMIConnectionPoint)tmp;
+			m_ConnectionPointContainer.FindConnectionPoint(ref interfaceId, out connectionPoint);
+			m_ConnectionPoint = connectionPoint;
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 
 		}
@@ -531,7 +531,7 @@ namespace DataGate {
 	[System.Runtime.InteropServices.ComImport,
 		System.Runtime.InteropServices.Guid("E609E87C-1750-45cd-80ee-e4387dd68c9b"),
 		System.Runtime.InteropServices.ComSourceInterfaces("DataGate.__DGXML\0\0"),
-		System.Runtime.InteropServices.ClassInterface ((short) 0)]
+		System.Runtime.InteropServices.ClassInterface (System.Runtime.InteropServices.ClassInterfaceType.None)]
 	public class DGXMLClass : _DGXML, DGXML, __DGXML_Event {
 
 		/// <summary>
@@ -568,9 +568,6 @@ namespace DataGate {
 		public virtual extern  string DocumentElement { [System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall), System.Runtime.InteropServices.DispId (1745027085)] [return: System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] get; }
 	}
 
-	// Class : DataGate.DGXMLClass
-	// Interfaces : _DGXML; DGXML; __DGXML_Event
-
 	[System.Runtime.InteropServices.GuidAttribute ("13577157-B991-42C6-9ABC-AF6257880D63")]
 	public enum DGXMLError {
 		/// <summary>
@@ -593,9 +590,6 @@ namespace DataGate {
 		DGXML_ERROR_XML_ROOT_ELEMENT_NOT_FOUND = 14
 	}
 
-	// Class : DataGate.DGXMLError
-	// Guid  : 13577157-B991-42C6-9ABC-AF6257880D63
-
 	[System.Runtime.InteropServices.GuidAttribute ("3150CE3E-C626-4518-9E9B-0F0B2A5994A4")]
 	public enum DGXMLStatus {
 		/// <summary>
@@ -606,14 +600,11 @@ namespace DataGate {
 		DGXML_SET = 2
 	}
 
-	// Class : DataGate.DGXMLStatus
-	// Guid  : 3150CE3E-C626-4518-9E9B-0F0B2A5994A4
-
 	[System.Runtime.InteropServices.ComImport,
 		System.Runtime.InteropServices.Guid("BC605157-4C2A-4a22-A499-196D958B42A4"),
 		System.Runtime.InteropServices.ComSourceInterfaces("DataGate.__DGate\0\0"),
 		System.Runtime.InteropServices.TypeLibType (System.Runtime.InteropServices.TypeLibTypeFlags.FCanCreate),
-		System.Runtime.InteropServices.ClassInterface ((short) 0)]
+		System.Runtime.InteropServices.ClassInterface (System.Runtime.InteropServices.ClassInterfaceType.None)]
 	public class DGateClass : _DGate, DGate, __DGate_Event {
 
 		/// <summary>
@@ -661,9 +652,6 @@ namespace DataGate {
 		public virtual extern  void remove_DataRead (DataGate.__DGate_DataReadEventHandler handler);
 	}
 
-	// Class : DataGate.DGateClass
-	// Interfaces : _DGate; DGate; __DGate_Event
-
 	[System.Runtime.InteropServices.GuidAttribute ("70131C99-3084-4A1a-9435-4A6263660E28")]
 	public enum DGateRequest {
 		/// <summary>
@@ -673,9 +661,6 @@ namespace DataGate {
 		DG_REQUEST_DISPLAY_ALL = 2,
 		DG_REQUEST_UPDATE_UNIQUE_ID = 3
 	}
-
-	// Class : DataGate.DGateRequest
-	// Guid  : 70131C99-3084-4A1a-9435-4A6263660E28
 
 	[System.Runtime.InteropServices.GuidAttribute ("3667A767-6BFD-40F8-89AF-CC3C252BF8B6")]
 	public enum DGateResult {
@@ -696,9 +681,6 @@ namespace DataGate {
 		DG_RESULT_PP_XML_NOT_FOUND = 9,
 		DG_RESULT_PP_XML_INVALID = 10
 	}
-
-	// Class : DataGate.DGateResult
-	// Guid  : 3667A767-6BFD-40F8-89AF-CC3C252BF8B6
 
 	[System.Runtime.InteropServices.ComImport,
 		System.Runtime.InteropServices.Guid("A77C688C-A982-4F97-87BA-3DF51C1C7681"),
@@ -775,7 +757,7 @@ namespace DataGate {
 	/// </summary>
 	[System.Runtime.InteropServices.ComImport,
 		System.Runtime.InteropServices.Guid("998C8E53-E342-41EA-8F10-6953AFDA5133"),
-		System.Runtime.InteropServices.TypeLibType ((short) 4304)]
+		System.Runtime.InteropServices.TypeLibType (System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
 	public interface _DGate {
 		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[System.Runtime.InteropServices.DispId (1610809362)]
@@ -816,7 +798,7 @@ namespace DataGate {
 	[System.Runtime.InteropServices.ComImport,
 		System.Runtime.InteropServices.Guid("4D762B38-6D39-46F8-8C95-C8EAB4D79EE0"),
 		System.Runtime.InteropServices.InterfaceType (System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch),
-		System.Runtime.InteropServices.TypeLibType ((short) 4240)]
+		System.Runtime.InteropServices.TypeLibType (System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
 	public interface __DGate {
 		[System.Runtime.InteropServices.DispId (1)]
 		void LogOff ([System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out] ref bool a);
@@ -862,7 +844,7 @@ namespace DataGate {
 	/// </summary>
 	[System.Runtime.InteropServices.ComImport,
 		System.Runtime.InteropServices.Guid("3938C53B-0269-45D7-8FEB-1F83121C1CD2"),
-		System.Runtime.InteropServices.TypeLibType ((short) 4304)]
+		System.Runtime.InteropServices.TypeLibType (System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
 	public interface _DGXML {
 		[System.Runtime.CompilerServices.MethodImpl (System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[System.Runtime.InteropServices.DispId (1610809364)]
@@ -906,7 +888,7 @@ namespace DataGate {
 	[System.Runtime.InteropServices.ComImport,
 		System.Runtime.InteropServices.Guid("7C8899B7-3E0E-42BB-B844-96A391C5F209"),
 		System.Runtime.InteropServices.InterfaceType (System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch),
-		System.Runtime.InteropServices.TypeLibType ((short) 4240)]
+		System.Runtime.InteropServices.TypeLibType (System.Runtime.InteropServices.TypeLibTypeFlags.FHidden | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
 	public interface __DGXML {
 		[System.Runtime.InteropServices.DispId (1)]
 		void Error ([System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string a, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string b, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string c, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string d, [System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs (System.Runtime.InteropServices.UnmanagedType.BStr)] string e);
