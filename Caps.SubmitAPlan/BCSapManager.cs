@@ -92,7 +92,7 @@ namespace Caps.SubmitAPlan
 			OleDbParameter AppNo = new OleDbParameter("AppNo",OleDbType.VarChar);
 			// A null number is looked up as an empty string. It is then reported unique only when
 			// no row has an empty APPNO.
-			AppNo.Value = (object)appNo ?? "";
+			AppNo.Value = appNo ?? "";
 
 			try
 			{
@@ -127,7 +127,7 @@ namespace Caps.SubmitAPlan
 			OleDbParameter SubID = new OleDbParameter("SubID",OleDbType.VarChar);
 			// A null id is looked up as an empty string. It is then reported unique only when no
 			// row has an empty SUBID.
-			SubID.Value = (object)subId ?? "";
+			SubID.Value = subId ?? "";
 
 			try
 			{
@@ -274,8 +274,8 @@ namespace Caps.SubmitAPlan
 			OleDbParameter LocTel = new OleDbParameter("LocTel",OleDbType.VarChar,30);
 			LocTel.Value = dgXml.get_Values(dgXml.ElementID("LOC_TEL"));
 
-			OleDbParameter Locfax = new OleDbParameter("Locfax",OleDbType.VarChar,30);
-			Locfax.Value = dgXml.get_Values(dgXml.ElementID("LOC_FAX"));
+			OleDbParameter LocFax = new OleDbParameter("LocFax",OleDbType.VarChar,30);
+			LocFax.Value = dgXml.get_Values(dgXml.ElementID("LOC_FAX"));
 
 			OleDbParameter LocEmail = new OleDbParameter("LocEmail",OleDbType.VarChar,100);
 			LocEmail.Value = dgXml.get_Values(dgXml.ElementID("LOC_EMAIL"));
@@ -305,7 +305,7 @@ namespace Caps.SubmitAPlan
 			OleDbParameter Consent = new OleDbParameter("Consent",OleDbType.Char,1);
 			Consent.Value = SetWithDefault(dgXml.get_Values(dgXml.ElementID("CONSENT")),'F');
 
-			OleDbParameter EstCost = new OleDbParameter("Consent",OleDbType.Decimal,12);
+			OleDbParameter EstCost = new OleDbParameter("EstCost",OleDbType.Decimal,12);
 			string estCost = dgXml.get_Values(dgXml.ElementID("EST_COST"));
 			// The pound sign is stripped before conversion, so "£1500" becomes 1500. Any text that
 			// still isn't a number throws here, and the failure reaches the caller as a
@@ -319,7 +319,7 @@ namespace Caps.SubmitAPlan
 				EstCost.Value = Convert.ToDecimal(estCost);
 			}
 
-			OleDbParameter AddInfo = new OleDbParameter("Addinfo",OleDbType.VarChar,2000);
+			OleDbParameter AddInfo = new OleDbParameter("AddInfo",OleDbType.VarChar,2000);
 			AddInfo.Value = SetWithDefault(dgXml.get_Values(dgXml.ElementID("ADD_INFO"))," ");
 
 			OleDbParameter NewBuilding = new OleDbParameter("NewBuilding",OleDbType.Char,1);
@@ -400,7 +400,7 @@ namespace Caps.SubmitAPlan
 			// line up with DTREC and BCSPSTAT.
 			array = new OleDbParameter[]{SubID,AppNo,AppTitle,AppForename,AppSurname,AppName,AppAdd1,AppAdd2,AppAdd3,AppAdd4,AppPostcode,AppAddress,AppTel,AppFax,
 											AppEmail,AgeTitle,AgeForename,AgeSurname,AgeName,AgeAdd1,AgeAdd2,AgeAdd3,AgeAdd4,AgePostcode,AgeAddress,AgeTel,
-											AgeFax,AgeEmail,LocAdd1,LocAdd2,LocAdd3,LocAdd4,LocPostcode,LocAddress,LocTel,Locfax,LocEmail,WorkDesc,Use,Lantac,
+											AgeFax,AgeEmail,LocAdd1,LocAdd2,LocAdd3,LocAdd4,LocPostcode,LocAddress,LocTel,LocFax,LocEmail,WorkDesc,Use,Lantac,
 											Fireact,Consent,EstCost,AddInfo,NewBuilding,DateTimeReceived,BCSPSTAT,NumberStoreys,CommencementDate,
 											WorkDate,PreviousUse,ServicesWater,ServicesFoul,ServicesSurface,PlanningPermission,PlanningPermissionNumber,
 											GlazingType,GlazingGap,GlazingGapGas,ApplicationType};
