@@ -47,7 +47,7 @@ namespace Caps.SubmitAPlan.ExceptionPublisher
             if (exception != null)
             {
                 // Only the message is logged, not the exception type or stack trace.
-                sb.AppendFormat("{0}Exception Information {1}", Environment.NewLine, exception.Message.ToString());
+                sb.AppendFormat("{0}Exception Information {1}", Environment.NewLine, exception.Message);
             }
             else
             {

@@ -39,8 +39,7 @@ namespace Caps.SubmitAPlan.ExceptionPublisher
         private MailMessage BuildExceptionMailMessage(Exception exception, NameValueCollection AdditionalInfo, NameValueCollection ConfigSettings)
         {
             MailMessage msg = new MailMessage();
-            StringBuilder sb;
-            sb = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             // With null AdditionalInfo, the body holds only the exception line.
             if (AdditionalInfo != null)
             {
@@ -57,7 +56,7 @@ namespace Caps.SubmitAPlan.ExceptionPublisher
             }
             if (exception != null)
             {
-                sb.AppendFormat("{0}Exception Information {1}", Environment.NewLine, exception.Message.ToString());
+                sb.AppendFormat("{0}Exception Information {1}", Environment.NewLine, exception.Message);
             }
             else
             {

@@ -67,9 +67,8 @@ namespace Caps.SubmitAPlan
 					}
 				}
 
-				Hashtable EmailSettingsData = new Hashtable();
 				// Holds the notify list, SMTP server and sender address keys.
-				EmailSettingsData = (Hashtable)ConfigurationManager.Read("NotificationEmails");
+				Hashtable EmailSettingsData = (Hashtable)ConfigurationManager.Read("NotificationEmails");
 				if(EmailSettingsData != null)
 				{
 					// this should read in the parameters from the configuration file
